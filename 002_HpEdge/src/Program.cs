@@ -211,11 +211,11 @@ namespace HpEdge
                                 {
                                     string edgexe = lujing + "Hp_Edge.exe";
                                     EdgeOptions option;
-                                    option = new EdgeOptions(false, "webview2");
+                                    option = new EdgeOptions { UseWebView = true };
                                     option.BinaryLocation = edgexe;
                                     string lujing2 = lujing;
                                     string zdyml = "msedgedriver.exe";
-                                    var driverService = EdgeDriverService.CreateDefaultService(lujing2, zdyml, false);
+                                    var driverService = EdgeDriverService.CreateDefaultService(lujing2, zdyml);
 
 
                                     e = new EdgeDriver(driverService, option);
@@ -1485,7 +1485,7 @@ namespace HpEdge
             System.Windows.Forms.Application.DoEvents();
             Thread.Sleep(t);
         }
-        private static void quchudl()
+        internal static void quchudl()
         {
             string constr = MouseHookHelper.DESDecrypt("ENCRYPTED_CONNECTION_STRING_PLACEHOLDER", "DES_KEY_PLACEHOLDER");
             SqlConnection sqlcon=new SqlConnection(constr);
