@@ -62,8 +62,7 @@ class Sites(BaseHTTPRequestHandler):
         self.answer(False)
 
     def answer(self, with_body):
-        host, path = place(self.path) if "://" in self.path else (
-            self.tunnel_host or (self.headers.get("Host") or "").split(":")[0], self.path)
+        host, path = self.tunnel_host, self.path
         if (host, path) in PAGE_PLACES:
             status, kind = 200, "text/html; charset=utf-8"
             body = ("<html><head><title>替身页面 %s%s</title></head><body>%s%s</body></html>" % (host, path, host, path)).encode()
