@@ -23,6 +23,7 @@ namespace HpEdge.Tests
             try
             {
                 edge.SetValue("version", "93.0.1.1");
+                edge.Flush();
                 File.Delete(zip);
                 program.DoCallBack(LoginThenUpdate);
                 Assert.True((bool)program.GetData("closed"), "更新浏览器驱动 stays open");
