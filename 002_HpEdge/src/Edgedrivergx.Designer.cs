@@ -63,6 +63,7 @@ namespace HpEdge
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "更新浏览器驱动";
             this.TopMost = true;
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Edgedrivergx_FormClosing);
             this.Load += new System.EventHandler(this.Edgedrivergx_Load);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -36,9 +36,20 @@ namespace HpEdge
             public override void Post(SendOrPostCallback d, object state) => d(state);
         }
 
+        private void Edgedrivergx_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // 下载中关闭窗口：取消下载，窗口等下载结束的回调送回后再关
+            if (client != null)
+            {
+                e.Cancel = true;
+                client.CancelAsync();
+            }
+        }
+
         private void Client_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
             client.Dispose();
+            client = null;
             if (e.Error != null || e.Cancelled)
             {
                 File.Delete(filepath);

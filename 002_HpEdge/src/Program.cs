@@ -136,7 +136,7 @@ namespace HpEdge
                     }                
                     string banben = Query("banben");
                     string dqxbb = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-                    if (banben.Trim() != dqxbb)
+                    if (banben == null || banben.Trim() != dqxbb) // 读不到版本时同样按有更新处理
                     {
                         DialogResult prompt = MessageBox.Show("检测到拍牌助手有更新,单击确定更新助手", "拍牌助手", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                         if (prompt == System.Windows.Forms.DialogResult.Yes)
@@ -191,6 +191,7 @@ namespace HpEdge
                                             }
 
                                         }
+                                        break; // 更新窗口已关闭，没有下载到或解压不成时沿用原驱动
                                     }
                                     Delay(100);
                                 }
@@ -1780,13 +1781,25 @@ namespace HpEdge
         internal static void g()
         {
             System.Windows.Forms.Application.EnableVisualStyles();
-            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(true);
+            try
+            {
+                System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(true);
+            }
+            catch (InvalidOperationException) // 登录界面已先建过窗口，不能再设，沿用原设置
+            {
+            }
             System.Windows.Forms.Application.Run(new Form1());
         }
         internal static void j()
         {
             System.Windows.Forms.Application.EnableVisualStyles();
-            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+            try
+            {
+                System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+            }
+            catch (InvalidOperationException) // 登录界面已先建过窗口，不能再设，沿用原设置
+            {
+            }
             System.Windows.Forms.Application.Run(new Edgedrivergx());
         }
 
@@ -1827,9 +1840,10 @@ namespace HpEdge
             }
             finally
             {
-                if (ssqlcon.State == ConnectionState.Open)
+                if (ssqlcon.State == ConnectionState.Open && myReader != null)
                     myReader.Close();
-                myReader.Dispose();
+                myReader?.Dispose();
+                ssqlcom.Dispose();
                 ssqlcon.Close();
                 ssqlcon.Dispose();
             }
@@ -1863,7 +1877,7 @@ namespace HpEdge
             {
                 if (process.Id != currentProcess.Id)
                 {
-                    if (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == currentProcess.MainModule.FileName)
+                    if (Assembly.GetExecutingAssembly().Location.Replace("/", "\\") == process.MainModule.FileName)
                     {
                         return process;
                     }

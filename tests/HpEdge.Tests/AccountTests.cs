@@ -142,6 +142,18 @@ namespace HpEdge.Tests
             Program.usern = name;
             Program.quchudl();
             Assert.Equal(0, Convert.ToInt32(Ui.Db("select login from csever where username=@p0", name)));
+
+            // With the server out of reach the query gives no version instead of failing.
+            string setting = SystemConfig.GetConfigData("ConnectionString", "");
+            try
+            {
+                SystemConfig.WriteConfigData("ConnectionString", setting.Replace(",1433;", "," + BrowserFormTests.FreePort() + ";") + ";Connect Timeout=1");
+                Assert.Null(Program.Query("banben"));
+            }
+            finally
+            {
+                SystemConfig.WriteConfigData("ConnectionString", setting);
+            }
         }
     }
 }

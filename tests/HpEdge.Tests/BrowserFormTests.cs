@@ -15,7 +15,7 @@ namespace HpEdge.Tests
             return Ui.Browser().Controls.OfType<WebView2>().Single();
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
