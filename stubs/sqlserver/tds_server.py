@@ -8,7 +8,7 @@ functions it calls (CONVERT with style 113, getdate, nchar) are registered with 
 @name parameters bind as SQLite's own @name. On first start the schema file (csever.sql) is loaded
 into a new database file.
 
-    python3 stubs/sqlserver/tds_server.py [--port 1433] [--db stubs/sqlserver/csever.db] [--schema 002_HpEdge/csever.sql]
+    python3 stubs/sqlserver/tds_server.py [--port 1433] [--db stubs/sqlserver/csever.db] [--schema HpEdge/csever.sql]
 """
 import argparse
 import datetime
@@ -269,7 +269,7 @@ def main():
     parser.add_argument("--host", default="127.0.0.1")
     parser.add_argument("--port", type=int, default=1433)
     parser.add_argument("--db", default=os.path.join(HERE, "csever.db"))
-    parser.add_argument("--schema", default=os.path.join(HERE, "..", "..", "002_HpEdge", "csever.sql"))
+    parser.add_argument("--schema", default=os.path.join(HERE, "..", "..", "HpEdge", "csever.sql"))
     args = parser.parse_args()
     server = Server((args.host, args.port), Session)
     server.db = open_database(args.db, args.schema)
