@@ -37,8 +37,8 @@ namespace HpEdge
         [DllImport("User32.dll",EntryPoint = "SetForegroundWindow")]
 
         private static extern bool SetForegroundWindow(IntPtr hWnd);
-        private const int WS_SHOWNORMAL = 1;
-        public static EdgeDriver e;
+        private const int SW_SHOWNORMAL = 1;
+        public static EdgeDriver driver;
         public static bool shifoujsa = false;
         public static Thread sjjgthread;
         public static Thread css;
@@ -170,7 +170,7 @@ namespace HpEdge
                             string Dirurl = "https://msedgedriver.azureedge.net/" + banbenz + "/edgedriver_win32.zip";
                             if (MouseHookHelper.RemoteFileExists(Dirurl) == true)
                             {
-                                ckgxxc = new Thread(j);
+                                ckgxxc = new Thread(Qudonggengxin);
                                 ckgxxc.Start();
                                 string filepath = AppDomain.CurrentDomain.BaseDirectory + "msedgedriver.zip";
 
@@ -201,7 +201,7 @@ namespace HpEdge
 
                         jjtt = timeGetTime();
 
-                        css = new Thread(g);
+                        css = new Thread(Zhuchuangkou);
                         css.Start();
 
                         while (cztbzb == false)
@@ -219,7 +219,7 @@ namespace HpEdge
                                     var driverService = EdgeDriverService.CreateDefaultService(lujing2, zdyml);
 
 
-                                    e = new EdgeDriver(driverService, option);
+                                    driver = new EdgeDriver(driverService, option);
                                    
 
                                 });
@@ -245,11 +245,11 @@ namespace HpEdge
                             var sfscby = By.ClassName("whbidTitle");
                             if (IsElementExists(sfscby))
                             {
-                                string scby = e.FindElementByClassName("whbidTitle").Text;
+                                string scby = driver.FindElementByClassName("whbidTitle").Text;
 
                                 if (scby == "投标拍卖")
                                 {
-                                    Point p = e.FindElementByClassName("whbidTitle").Location;
+                                    Point p = driver.FindElementByClassName("whbidTitle").Location;
                                     gx = p.X + 56 + px;
                                     gy = p.Y + 297 + py;
                                     cztbzb = true;
@@ -271,7 +271,7 @@ namespace HpEdge
                         var sfscqx = By.TagName("div.whpdCancel.whpdBtnItem");
                         if (IsElementExists(sfscqx))
                         {
-                            e.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
+                            driver.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
                         }
 
                         while (wso == false)
@@ -291,7 +291,7 @@ namespace HpEdge
                                     if (IsElementExists(sfscrcjjjla))
                                     {
 
-                                        e.FindElementByClassName("walertagreebtn").Click();
+                                        driver.FindElementByClassName("walertagreebtn").Click();
 
                                     }
                                     Delay(10);
@@ -299,37 +299,37 @@ namespace HpEdge
                                     if (IsElementExists(sfscrcjjjla))
                                     {
 
-                                        e.FindElementByClassName("wralertagreebtn").Click();
+                                        driver.FindElementByClassName("wralertagreebtn").Click();
 
                                     }
                                     Delay(10);
                                     var sfscrcjj = By.TagName("div.whmybidinfo");
                                     if (IsElementExists(sfscrcjj))
                                     {
-                                        string scrcjj = e.FindElementByTagName("div.whmybidinfo").Text;
+                                        string scrcjj = driver.FindElementByTagName("div.whmybidinfo").Text;
                                         if (scrcjj == "" || scrcjj == null)
                                         {
                                             var sfytgjje = By.TagName("span#limitprice.red.limitprice");
                                             if (IsElementExists(sfytgjje))
                                             {
-                                                string ytgjje = e.FindElementByTagName("span#limitprice.red.limitprice").Text;
+                                                string ytgjje = driver.FindElementByTagName("span#limitprice.red.limitprice").Text;
                                                 string ytgjje2 = Right(ytgjje, 5);
                                                 if (ytgjje2 == "87900" || ytgjje2 == "89500")
                                                 {
-                                                    e.FindElementByTagName("input.firstpro-input.priceinput.whfinput01").Clear();
-                                                    e.FindElementByTagName("input.firstpro-input.priceinput.whfinput01").SendKeys(ytgjje2);
+                                                    driver.FindElementByTagName("input.firstpro-input.priceinput.whfinput01").Clear();
+                                                    driver.FindElementByTagName("input.firstpro-input.priceinput.whfinput01").SendKeys(ytgjje2);
                                                     Delay(10);
                                                     if (shifoujs == "0")
                                                         goto zcgx;
 
                                                     Delay(10);
-                                                    e.FindElementByTagName("input.firstpro-input.priceinput.whfinput02").Clear();
-                                                    e.FindElementByTagName("input.firstpro-input.priceinput.whfinput02").SendKeys(ytgjje2);
+                                                    driver.FindElementByTagName("input.firstpro-input.priceinput.whfinput02").Clear();
+                                                    driver.FindElementByTagName("input.firstpro-input.priceinput.whfinput02").SendKeys(ytgjje2);
                                                     Delay(10);
-                                                    string cj2 = e.FindElementByClassName("whfbtn").Text;
+                                                    string cj2 = driver.FindElementByClassName("whfbtn").Text;
                                                     if (cj2 == "出价")
                                                     {
-                                                        e.FindElementByClassName("whfbtn").Click();
+                                                        driver.FindElementByClassName("whfbtn").Click();
                                                         Delay(500);
                                                         while (shifoujs == "")
                                                         {
@@ -346,7 +346,7 @@ namespace HpEdge
                                                                 var sfscqrcjj1 = By.ClassName("walertagreebtn");
                                                                 if (IsElementExists(sfscqrcjj1))
                                                                 {
-                                                                    e.FindElementByClassName("walertagreebtn").Click();
+                                                                    driver.FindElementByClassName("walertagreebtn").Click();
 
                                                                     Delay(100);
 
@@ -355,7 +355,7 @@ namespace HpEdge
                                                                 var sfscqrcjj = By.ClassName("whpdTitleBox");
                                                                 if (IsElementExists(sfscqrcjj))
                                                                 {
-                                                                    e.FindElementByClassName("whfbtn").Click();
+                                                                    driver.FindElementByClassName("whfbtn").Click();
 
                                                                     Delay(100);
 
@@ -364,11 +364,11 @@ namespace HpEdge
                                                             }
                                                             else
                                                             {
-                                                                wenzizong = e.FindElementByClassName("whpdtip").Text;
-                                                                Point dj = e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Location;
+                                                                wenzizong = driver.FindElementByClassName("whpdtip").Text;
+                                                                Point dj = driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Location;
                                                                 blx = dj.X + 100 + px;
                                                                 bly = dj.Y + 15 + py;
-                                                                dj = e.FindElementByTagName("input#bidprice").Location;
+                                                                dj = driver.FindElementByTagName("input#bidprice").Location;
                                                                 srkx = dj.X + 50;
                                                                 srky = dj.Y + 20;
                                                                 MouseHookHelper.Houtdj(ck, srkx, srky);
@@ -377,7 +377,7 @@ namespace HpEdge
                                                                 {
                                                                     if (IsElementExists(By.TagName("div.whpdConfirm.whpdBtnItem")) && kydj == true)
                                                                     {
-                                                                        e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                                                        driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                                                         kydj = false;
 
                                                                         break;
@@ -437,7 +437,7 @@ namespace HpEdge
                                 if (IsElementExists(sfscrcjj))
                                 {
 
-                                    e.FindElementByClassName("walertagreebtn").Click();
+                                    driver.FindElementByClassName("walertagreebtn").Click();
 
                                 }
                                 Delay(10);
@@ -445,7 +445,7 @@ namespace HpEdge
                                 if (IsElementExists(sfscrcjj))
                                 {
 
-                                    e.FindElementByClassName("wralertagreebtn").Click();
+                                    driver.FindElementByClassName("wralertagreebtn").Click();
 
                                 }
                                 Delay(10);
@@ -455,7 +455,7 @@ namespace HpEdge
                                 sfscrcjj = By.ClassName("whcusraisebtn");
                                 if (IsElementExists(sfscrcjj))
                                 {
-                                    Point p = e.FindElementByClassName("whcusraisebtn").Location;
+                                    Point p = driver.FindElementByClassName("whcusraisebtn").Location;
 
                                     zbx = p.X + 50 + px;
                                     zby = p.Y + 20 + py;
@@ -476,15 +476,15 @@ namespace HpEdge
                             Delay(100);
                         }
 
-                        sjjgthread = new Thread(f);
+                        sjjgthread = new Thread(Shishijiage);
                         sjjgthread.Start();
                         Delay(100);
                         if (shifoujs == "")
                         {
-                            e.FindElementByTagName("input.whcusraiseinput.whpriceinput").Clear();
+                            driver.FindElementByTagName("input.whcusraiseinput.whpriceinput").Clear();
                             Delay(10);
 
-                            e.FindElementByTagName("input.whcusraiseinput.whpriceinput").SendKeys(shoucjjje.ToString());
+                            driver.FindElementByTagName("input.whcusraiseinput.whpriceinput").SendKeys(shoucjjje.ToString());
                         }
                         double ddq2 = 0;
                         xiugaijd = false;
@@ -497,22 +497,22 @@ namespace HpEdge
                                     var sfscqxzhij = By.TagName("div.whpdCancel.whpdBtnItem");
                                     if (IsElementExists(sfscqxzhij))
                                     {
-                                        e.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
+                                        driver.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
                                         Delay(100);
 
                                     }
                                     var sfscqxzh = By.TagName("input.whsetpriceinput.whpriceinput");
                                     if (IsElementExists(sfscqxzh))
                                     {
-                                        e.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
+                                        driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
                                         Delay(10);
 
-                                        e.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zhijcjje.ToString());
+                                        driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zhijcjje.ToString());
                                         chujiajiage = zhijcjje;
                                         xschujiajg= zhijcjje;
                                         Delay(10);
 
-                                        d();
+                                        Chujia();
                                         Delay(10);
                                         zhijiechujiaqd = true;
                                     }
@@ -520,7 +520,7 @@ namespace HpEdge
                                 var sfscgxddq = By.TagName("div.proinfo.red");
                                 if (IsElementExists(sfscgxddq))
                                 {
-                                    string ddq1 = e.FindElementByTagName("div.proinfo.red").Text;
+                                    string ddq1 = driver.FindElementByTagName("div.proinfo.red").Text;
                                     Double.TryParse(Right(ddq1, 2), out ddq2);
                                     if (ddq2 == 0)
                                     { ddq2 = 60; }
@@ -539,23 +539,23 @@ namespace HpEdge
                                     var sfscqx300 = By.TagName("div.whpdCancel.whpdBtnItem");
                                     if (IsElementExists(sfscqx300))
                                     {
-                                        e.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
+                                        driver.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
                                         Delay(100);
                                     }
                                     var sfscqxjr300 = By.TagName("div.whritembtn.bluebg.whritembtnadd300");
                                     if (IsElementExists(sfscqxjr300))
                                     {
-                                        e.FindElementByTagName("div.whritembtn.bluebg.whritembtnadd300").Click();
+                                        driver.FindElementByTagName("div.whritembtn.bluebg.whritembtnadd300").Click();
                                         Delay(100);
                                     }
 
-                                    d();
+                                    Chujia();
                                     Delay(10);
                                     while (shifoujs == "")
                                     {
                                         if (IsElementExists(By.TagName("div.whpdConfirm.whpdBtnItem")) && kydj == true)
                                         {
-                                            e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                            driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                             kydj = false;
                                             break;
                                         }
@@ -575,20 +575,20 @@ namespace HpEdge
                                                 if (shifoujs == "0")
                                                     goto zcgx;
                                                 Delay(10);
-                                                string scrcjj = e.FindElementByClassName("walerttitle").Text;
+                                                string scrcjj = driver.FindElementByClassName("walerttitle").Text;
                                                 if (scrcjj == "系统提示")
                                                 {
                                                     sfscrcjj = By.ClassName("walertagreebtn");
                                                     if (IsElementExists(sfscrcjj))
                                                     {
-                                                        e.FindElementByClassName("walertagreebtn").Click();
+                                                        driver.FindElementByClassName("walertagreebtn").Click();
                                                         Delay(100);
                                                         while (shifoujs == "")
                                                         {
                                                             sfscrcjj = By.ClassName("walerttitle");
                                                             if (!IsElementExists(sfscrcjj))
                                                             { break; }
-                                                            e.FindElementByClassName("walertagreebtn").Click();
+                                                            driver.FindElementByClassName("walertagreebtn").Click();
                                                             Delay(100);
                                                             Delay(20);
                                                         }
@@ -611,28 +611,28 @@ namespace HpEdge
                                     var sfscqx300 = By.TagName("div.whpdCancel.whpdBtnItem");
                                     if (IsElementExists(sfscqx300))
                                     {
-                                        e.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
+                                        driver.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
                                         Delay(100);
                                     }
                                     var sfscqxjr300 = By.TagName("input.whsetpriceinput.whpriceinput");
                                     if (IsElementExists(sfscqxjr300))
                                     {
-                                        e.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
+                                        driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
                                         Delay(10);
 
                                         zjchujiajg = ssjiage + yijcjje - 300;
-                                        e.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
+                                        driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
                                         chujiajiage = zjchujiajg;
                                         xschujiajg = zjchujiajg;
                                         Delay(10);
                                     }
-                                    d();
+                                    Chujia();
                                     Delay(10);
                                     while (shifoujs == "")
                                     {
                                         if (IsElementExists(By.TagName("div.whpdConfirm.whpdBtnItem")) && kydj == true && ssjiage >= chujiajiage)
                                         {
-                                            e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                            driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                             kydj = false;
                                             Delay(10);
                                             while (shifoujs == "")
@@ -648,20 +648,20 @@ namespace HpEdge
                                                         if (shifoujs == "0")
                                                             goto zcgx;
                                                         Delay(10);
-                                                        string scrcjj = e.FindElementByClassName("walerttitle").Text;
+                                                        string scrcjj = driver.FindElementByClassName("walerttitle").Text;
                                                         if (scrcjj == "系统提示")
                                                         {
                                                             sfscrcjj = By.ClassName("walertagreebtn");
                                                             if (IsElementExists(sfscrcjj))
                                                             {
-                                                                e.FindElementByClassName("walertagreebtn").Click();
+                                                                driver.FindElementByClassName("walertagreebtn").Click();
                                                                 Delay(100);
                                                                 while (shifoujs == "")
                                                                 {
                                                                     sfscrcjj = By.ClassName("walerttitle");
                                                                     if (!IsElementExists(sfscrcjj))
                                                                     { break; }
-                                                                    e.FindElementByClassName("walertagreebtn").Click();
+                                                                    driver.FindElementByClassName("walertagreebtn").Click();
                                                                     Delay(100);
                                                                     Delay(20);
                                                                 }
@@ -694,7 +694,7 @@ namespace HpEdge
                                 {
                                     if (ssjiage >= chujiajiage && IsElementExists(By.TagName("div.whpdConfirm.whpdBtnItem")) && kydj == true)
                                     {
-                                        e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                        driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                         kydj = false;
                                         Delay(10);
                                         while (shifoujs == "")
@@ -710,20 +710,20 @@ namespace HpEdge
                                                     if (shifoujs == "0")
                                                         goto zcgx;
                                                     Delay(10);
-                                                    string scrcjj = e.FindElementByClassName("walerttitle").Text;
+                                                    string scrcjj = driver.FindElementByClassName("walerttitle").Text;
                                                     if (scrcjj == "系统提示")
                                                     {
                                                         sfscrcjj = By.ClassName("walertagreebtn");
                                                         if (IsElementExists(sfscrcjj))
                                                         {
-                                                            e.FindElementByClassName("walertagreebtn").Click();
+                                                            driver.FindElementByClassName("walertagreebtn").Click();
                                                             Delay(100);
                                                             while (shifoujs == "")
                                                             {
                                                                 sfscrcjj = By.ClassName("walerttitle");
                                                                 if (!IsElementExists(sfscrcjj))
                                                                 { break; }
-                                                                e.FindElementByClassName("walertagreebtn").Click();
+                                                                driver.FindElementByClassName("walertagreebtn").Click();
                                                                 Delay(100);
                                                                 Delay(20);
                                                             }
@@ -759,7 +759,7 @@ namespace HpEdge
                             {
                                 if (ssjiage >= chujiajiage && IsElementExists(By.TagName("div.whpdConfirm.whpdBtnItem")) && kydj == true)
                                 {
-                                    e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                     kydj = false;
                                     Delay(10);
                                     while (shifoujs == "")
@@ -775,20 +775,20 @@ namespace HpEdge
                                                 if (shifoujs == "0")
                                                     goto zcgx;
                                                 Delay(10);
-                                                string scrcjj = e.FindElementByClassName("walerttitle").Text;
+                                                string scrcjj = driver.FindElementByClassName("walerttitle").Text;
                                                 if (scrcjj == "系统提示")
                                                 {
                                                     sfscrcjj = By.ClassName("walertagreebtn");
                                                     if (IsElementExists(sfscrcjj))
                                                     {
-                                                        e.FindElementByClassName("walertagreebtn").Click();
+                                                        driver.FindElementByClassName("walertagreebtn").Click();
                                                         Delay(100);
                                                         while (shifoujs == "")
                                                         {
                                                             sfscrcjj = By.ClassName("walerttitle");
                                                             if (!IsElementExists(sfscrcjj))
                                                             { break; }
-                                                            e.FindElementByClassName("walertagreebtn").Click();
+                                                            driver.FindElementByClassName("walertagreebtn").Click();
                                                             Delay(100);
                                                             Delay(20);
                                                         }
@@ -823,23 +823,23 @@ namespace HpEdge
 
                                 if (IsElementExists(sfscqx300))
                                 {
-                                    e.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
                                     
                                     Delay(100);
                                 }
                                 var sfscqxjr300 = By.TagName("div.whritembtn.bluebg.whritembtnadd300");
                                 if (IsElementExists(sfscqxjr300))
                                 {
-                                    e.FindElementByTagName("div.whritembtn.bluebg.whritembtnadd300").Click();
+                                    driver.FindElementByTagName("div.whritembtn.bluebg.whritembtnadd300").Click();
                                     Delay(100);
                                 }
-                                d();
+                                Chujia();
                                 Delay(10);
                                 while (shifoujs == "")
                                 {
                                     if (IsElementExists(By.TagName("div.whpdConfirm.whpdBtnItem")) && kydj == true)
                                     {
-                                        e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                        driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                         kydj = false;
                                         break;
                                     }
@@ -859,20 +859,20 @@ namespace HpEdge
                                             if (shifoujs == "0")
                                                 goto zcgx;
                                             Delay(10);
-                                            string scrcjj = e.FindElementByClassName("walerttitle").Text;
+                                            string scrcjj = driver.FindElementByClassName("walerttitle").Text;
                                             if (scrcjj == "系统提示")
                                             {
                                                 sfscrcjj = By.ClassName("walertagreebtn");
                                                 if (IsElementExists(sfscrcjj))
                                                 {
-                                                    e.FindElementByClassName("walertagreebtn").Click();
+                                                    driver.FindElementByClassName("walertagreebtn").Click();
                                                     Delay(100);
                                                     while (shifoujs == "")
                                                     {
                                                         sfscrcjj = By.ClassName("walerttitle");
                                                         if (!IsElementExists(sfscrcjj))
                                                         { break; }
-                                                        e.FindElementByClassName("walertagreebtn").Click();
+                                                        driver.FindElementByClassName("walertagreebtn").Click();
                                                         Delay(100);
                                                         Delay(20);
                                                     }
@@ -898,28 +898,28 @@ namespace HpEdge
                                 var sfscqx300 = By.TagName("div.whpdCancel.whpdBtnItem");
                                 if (IsElementExists(sfscqx300))
                                 {
-                                    e.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
                                     Delay(100);
                                 }
                                 var sfscqxjr300 = By.TagName("input.whsetpriceinput.whpriceinput");
                                 if (IsElementExists(sfscqxjr300))
                                 {
-                                    e.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
+                                    driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
                                     Delay(10);
 
                                     zjchujiajg = ssjiage + yijcjje - 300;
-                                    e.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
+                                    driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
                                     chujiajiage = zjchujiajg;
                                     xschujiajg = zjchujiajg;
                                     Delay(10);
                                 }
-                                d();
+                                Chujia();
                                 Delay(10);
                                 while (shifoujs == "")
                                 {
                                     if (IsElementExists(By.TagName("div.whpdConfirm.whpdBtnItem")) && kydj == true && ssjiage >= chujiajiage)
                                     {
-                                        e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                        driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                         kydj = false;
                                         Delay(10);
                                         while (shifoujs == "")
@@ -935,20 +935,20 @@ namespace HpEdge
                                                     if (shifoujs == "0")
                                                         goto zcgx;
                                                     Delay(10);
-                                                    string scrcjj = e.FindElementByClassName("walerttitle").Text;
+                                                    string scrcjj = driver.FindElementByClassName("walerttitle").Text;
                                                     if (scrcjj == "系统提示")
                                                     {
                                                         sfscrcjj = By.ClassName("walertagreebtn");
                                                         if (IsElementExists(sfscrcjj))
                                                         {
-                                                            e.FindElementByClassName("walertagreebtn").Click();
+                                                            driver.FindElementByClassName("walertagreebtn").Click();
                                                             Delay(100);
                                                             while (shifoujs == "")
                                                             {
                                                                 sfscrcjj = By.ClassName("walerttitle");
                                                                 if (!IsElementExists(sfscrcjj))
                                                                 { break; }
-                                                                e.FindElementByClassName("walertagreebtn").Click();
+                                                                driver.FindElementByClassName("walertagreebtn").Click();
                                                                 Delay(100);
                                                                 Delay(20);
                                                             }
@@ -987,10 +987,10 @@ namespace HpEdge
                                 var sfscqrcjjj = By.ClassName("whcusraisebtn");
                                 if (!IsElementExists(sfdjgxsj) && IsElementExists(sfscqrcjjj))
                                 {
-                                    e.FindElementByClassName("whcusraisebtn").Click();
+                                    driver.FindElementByClassName("whcusraisebtn").Click();
                                     Delay(100);
 
-                                    d();
+                                    Chujia();
 
                                     Delay(10);
                                 }
@@ -1005,13 +1005,13 @@ namespace HpEdge
                             {
                                 if (ssjiage >= chujiajiage || shijian >= qiangztjsj)
                                 {
-                                    e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                     kydj = false;
                                     break;
                                 }
                                 if (shijian >= zhintjsj && ssjiage >= (chujiajiage - zhintjcj))
                                 {
-                                    e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                     kydj = false;
                                     break;
                                 }
@@ -1022,17 +1022,17 @@ namespace HpEdge
                                 var sfscqx300 = By.TagName("div.whpdCancel.whpdBtnItem");
                                 if (IsElementExists(sfscqx300))
                                 {
-                                    e.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
                                 }
                                 var sfscqxjr300 = By.TagName("input.whsetpriceinput.whpriceinput");
                                 if (IsElementExists(sfscqxjr300))
                                 {
-                                    e.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
+                                    driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
                                     Delay(10);
 
                                     zjchujiajg = ssjiage + 100;
-                                    e.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
-                                    d();
+                                    driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
+                                    Chujia();
                                     chujiajiage = zjchujiajg;
                                     xschujiajg = zjchujiajg;
                                     Delay(10);
@@ -1050,21 +1050,21 @@ namespace HpEdge
                                 var sfscqx300 = By.TagName("div.whpdCancel.whpdBtnItem");
                                 if (IsElementExists(sfscqx300))
                                 {
-                                    e.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
                                     Delay(100);
                                 }
                                 var sfscqxjr300 = By.TagName("input.whsetpriceinput.whpriceinput");
                                 if (IsElementExists(sfscqxjr300))
                                 {
-                                    e.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
+                                    driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
                                     Delay(10);
 
                                     zjchujiajg = ssjiage + yijcjje - 300;
-                                    e.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
+                                    driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
                                     chujiajiage = zjchujiajg;
                                     xschujiajg = zjchujiajg;
                                     Delay(10);
-                                    d();
+                                    Chujia();
                                     Delay(10);
                                     yijianchujia00 = false;
                                 }
@@ -1075,16 +1075,16 @@ namespace HpEdge
                                 var sfscqx300 = By.TagName("div.whpdCancel.whpdBtnItem");
                                 if (IsElementExists(sfscqx300))
                                 {
-                                    e.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
                                     Delay(100);
                                 }
                                 var sfscqxjr300 = By.TagName("div.whritembtn.bluebg.whritembtnadd300");
                                 if (IsElementExists(sfscqxjr300))
                                 {
-                                    e.FindElementByTagName("div.whritembtn.bluebg.whritembtnadd300").Click();
+                                    driver.FindElementByTagName("div.whritembtn.bluebg.whritembtnadd300").Click();
                                     Delay(100);
                                 }
-                                d();
+                                Chujia();
                                 Delay(10);
                                 yijianchujia300 = false;
                             }
@@ -1103,13 +1103,13 @@ namespace HpEdge
                                     if (shifoujs == "0")
                                         goto zcgx;
                                     Delay(10);
-                                    string scrcjj = e.FindElementByClassName("walerttitle").Text;
+                                    string scrcjj = driver.FindElementByClassName("walerttitle").Text;
                                     if (scrcjj == "系统提示")
                                     {
                                         sfscrcjj = By.ClassName("walertagreebtn");
                                         if (IsElementExists(sfscrcjj))
                                         {
-                                            e.FindElementByClassName("walertagreebtn").Click();
+                                            driver.FindElementByClassName("walertagreebtn").Click();
                                             Delay(100);
                                             while (shifoujs == "")
                                             {
@@ -1138,16 +1138,16 @@ namespace HpEdge
                                 var sfscqrcjjj = By.TagName("input.whsetpriceinput.whpriceinput");
                                 if (!IsElementExists(sfdjgxsj) && IsElementExists(sfscqrcjjj))
                                 {
-                                    e.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
+                                    driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
                                     Delay(10);
                                     if (zjchujiajg == 0)
                                     { zjchujiajg = ssjiage + ercjjje - 300; }
 
-                                    e.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
+                                    driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
                                     chujiajiage = zjchujiajg;
                                     xschujiajg = zjchujiajg;
                                     Delay(10);
-                                    d();
+                                    Chujia();
                                     Delay(10);
 
                                 }
@@ -1160,26 +1160,26 @@ namespace HpEdge
                                 var sfscqx300 = By.TagName("div.whpdCancel.whpdBtnItem");
                                 if (IsElementExists(sfscqx300))
                                 {
-                                    e.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
                                 }
                                 var sfscqxjr300 = By.TagName("input.whsetpriceinput.whpriceinput");
                                 if (IsElementExists(sfscqxjr300))
                                 {
-                                    e.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
+                                    driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
                                     Delay(10);
 
                                     zjchujiajg = ssjiage + 100;
-                                    e.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
+                                    driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
                                     chujiajiage = zjchujiajg;
                                     xschujiajg = zjchujiajg;
                                     Delay(10);
-                                    d();
+                                    Chujia();
                                     Delay(10);
                                     while (shifoujs == "")
                                     {
                                         if (ssjiage >= chujiajiage && IsElementExists(By.TagName("div.whpdConfirm.whpdBtnItem")) && kydj == true)
                                         {
-                                            e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                            driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
 
 
                                             kydj = false;
@@ -1196,13 +1196,13 @@ namespace HpEdge
                                                         if (shifoujs == "0")
                                                             goto zcgx;
                                                         Delay(10);
-                                                        string scrcjj = e.FindElementByClassName("walerttitle").Text;
+                                                        string scrcjj = driver.FindElementByClassName("walerttitle").Text;
                                                         if (scrcjj == "系统提示")
                                                         {
                                                             sfscrcjj = By.ClassName("walertagreebtn");
                                                             if (IsElementExists(sfscrcjj))
                                                             {
-                                                                e.FindElementByClassName("walertagreebtn").Click();
+                                                                driver.FindElementByClassName("walertagreebtn").Click();
                                                                 Delay(100);
                                                                 while (shifoujs == "")
                                                                 {
@@ -1240,27 +1240,27 @@ namespace HpEdge
                                 var sfscqx300 = By.TagName("div.whpdCancel.whpdBtnItem");
                                 if (IsElementExists(sfscqx300))
                                 {
-                                    e.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
                                     Delay(100);
                                 }
                                 var sfscqxjr300 = By.TagName("input.whsetpriceinput.whpriceinput");
                                 if (IsElementExists(sfscqxjr300))
                                 {
-                                    e.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
+                                    driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").Clear();
                                     Delay(10);
 
                                     zjchujiajg = ssjiage + yijcjje - 300;
-                                    e.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
+                                    driver.FindElementByTagName("input.whsetpriceinput.whpriceinput").SendKeys(zjchujiajg.ToString());
                                     chujiajiage = zjchujiajg;
                                     xschujiajg = zjchujiajg;
                                     Delay(10);
-                                    d();
+                                    Chujia();
                                     Delay(10);
                                     while (shifoujs == "")
                                     {
                                         if (ssjiage >= chujiajiage && IsElementExists(By.TagName("div.whpdConfirm.whpdBtnItem")) && kydj == true)
                                         {
-                                            e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                            driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                             kydj = false;
                                             while (shifoujs == "")
                                             {
@@ -1275,13 +1275,13 @@ namespace HpEdge
                                                         if (shifoujs == "0")
                                                             goto zcgx;
                                                         Delay(10);
-                                                        string scrcjj = e.FindElementByClassName("walerttitle").Text;
+                                                        string scrcjj = driver.FindElementByClassName("walerttitle").Text;
                                                         if (scrcjj == "系统提示")
                                                         {
                                                             sfscrcjj = By.ClassName("walertagreebtn");
                                                             if (IsElementExists(sfscrcjj))
                                                             {
-                                                                e.FindElementByClassName("walertagreebtn").Click();
+                                                                driver.FindElementByClassName("walertagreebtn").Click();
                                                                 Delay(100);
                                                                 while (shifoujs == "")
                                                                 {
@@ -1318,22 +1318,22 @@ namespace HpEdge
                                 var sfscqx300 = By.TagName("div.whpdCancel.whpdBtnItem");
                                 if (IsElementExists(sfscqx300))
                                 {
-                                    e.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdCancel.whpdBtnItem").Click();
                                     Delay(100);
                                 }
                                 var sfscqxjr300 = By.TagName("div.whritembtn.bluebg.whritembtnadd300");
                                 if (IsElementExists(sfscqxjr300))
                                 {
-                                    e.FindElementByTagName("div.whritembtn.bluebg.whritembtnadd300").Click();
+                                    driver.FindElementByTagName("div.whritembtn.bluebg.whritembtnadd300").Click();
                                     Delay(100);
                                 }
-                                d();
+                                Chujia();
                                 Delay(10);
                                 while (shifoujs == "")
                                 {
                                     if (IsElementExists(By.TagName("div.whpdConfirm.whpdBtnItem")) && kydj == true)
                                     {
-                                        e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                        driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                         kydj = false;
                                         break;
                                     }
@@ -1353,20 +1353,20 @@ namespace HpEdge
                                             if (shifoujs == "0")
                                                 goto zcgx;
                                             Delay(10);
-                                            string scrcjj = e.FindElementByClassName("walerttitle").Text;
+                                            string scrcjj = driver.FindElementByClassName("walerttitle").Text;
                                             if (scrcjj == "系统提示")
                                             {
                                                 sfscrcjj = By.ClassName("walertagreebtn");
                                                 if (IsElementExists(sfscrcjj))
                                                 {
-                                                    e.FindElementByClassName("walertagreebtn").Click();
+                                                    driver.FindElementByClassName("walertagreebtn").Click();
                                                     Delay(100);
                                                     while (shifoujs == "")
                                                     {
                                                         sfscrcjj = By.ClassName("walerttitle");
                                                         if (!IsElementExists(sfscrcjj))
                                                         { break; }
-                                                        e.FindElementByClassName("walertagreebtn").Click();
+                                                        driver.FindElementByClassName("walertagreebtn").Click();
                                                         Delay(100);
                                                         Delay(20);
                                                     }
@@ -1392,14 +1392,14 @@ namespace HpEdge
                             {
                                 if (ssjiage >= chujiajiage || shijian >= qiangztjsj)
                                 {
-                                    e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                     kydj = false;
 
                                     break;
                                 }
                                 if (shijian >= zhintjsj && ssjiage >= (chujiajiage - zhintjcj))
                                 {
-                                    e.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
+                                    driver.FindElementByTagName("div.whpdConfirm.whpdBtnItem").Click();
                                     kydj = false;
 
                                     break;
@@ -1429,7 +1429,7 @@ namespace HpEdge
                                     if (IsElementExists(sfscrcjj))
                                     {
 
-                                        e.FindElementByClassName("walertagreebtn").Click();
+                                        driver.FindElementByClassName("walertagreebtn").Click();
 
                                     }
                                     Delay(10);
@@ -1437,7 +1437,7 @@ namespace HpEdge
                                     if (IsElementExists(sfscrcjj))
                                     {
 
-                                        e.FindElementByClassName("wralertagreebtn").Click();
+                                        driver.FindElementByClassName("wralertagreebtn").Click();
 
                                     }
                                     Delay(10);
@@ -1500,7 +1500,7 @@ namespace HpEdge
             sqlcon.Close();
             sqlcon.Dispose();
         }
-        internal static void d()
+        internal static void Chujia()
         {
             kydj = false;
             while (shifoujs == "")
@@ -1518,7 +1518,7 @@ namespace HpEdge
                             {
                                 if (timeGetTime() - jjtt > 5850)
                                 {
-                                    e.FindElementByClassName("whsetpricebtn").Click();
+                                    driver.FindElementByClassName("whsetpricebtn").Click();
                                     Delay(100);
                                     break;
                                 }
@@ -1536,14 +1536,14 @@ namespace HpEdge
                                             var sfdj = By.ClassName("whpdtip");
                                             if (IsElementExists(sfdj))
                                             {
-                                                string cjggx = e.FindElementByClassName("whpdtip").Text;
-                                                string cjgw = e.FindElementByClassName("whpdTitleBox").Text;
+                                                string cjggx = driver.FindElementByClassName("whpdtip").Text;
+                                                string cjgw = driver.FindElementByClassName("whpdTitleBox").Text;
                                                 int cjgw1;
                                                 int.TryParse(Mid(cjgw, 6, 5), out cjgw1);
                                                 if (cjgw1 > 10000 && cjggx != "")
                                                 {
                                                     jjtt = timeGetTime();
-                                                    Point p = e.FindElementByTagName("input#bidprice").Location;
+                                                    Point p = driver.FindElementByTagName("input#bidprice").Location;
                                                     srkx = p.X + 50;
                                                     srky = p.Y + 20;
                                                     MouseHookHelper.Houtdj(ck, srkx, srky);
@@ -1566,7 +1566,7 @@ namespace HpEdge
                                         var sfscqrcjjj = By.ClassName("walertagreebtn");
                                         if (IsElementExists(sfscqrcjjj))
                                         {
-                                            e.FindElementByClassName("walertagreebtn").Click();
+                                            driver.FindElementByClassName("walertagreebtn").Click();
                                             Delay(100);
                                             while (shifoujs == "")
                                             {
@@ -1577,7 +1577,7 @@ namespace HpEdge
                                                     sfscqrcjjj = By.ClassName("whsetpricebtn");
                                                     if (IsElementExists(sfscqrcjjj))
                                                     {
-                                                        e.FindElementByClassName("whsetpricebtn").Click();
+                                                        driver.FindElementByClassName("whsetpricebtn").Click();
                                                         Delay(100);
                                                     }
                                                 }
@@ -1588,7 +1588,7 @@ namespace HpEdge
                                                         sfscqrcjjj = By.ClassName("walertagreebtn");
                                                         if (IsElementExists(sfscqrcjjj))
                                                         {
-                                                            e.FindElementByClassName("walertagreebtn").Click();
+                                                            driver.FindElementByClassName("walertagreebtn").Click();
                                                             Delay(100);
                                                         }
                                                     }
@@ -1625,7 +1625,7 @@ namespace HpEdge
                 Delay(10);
             }
         }
-        internal static void f()
+        internal static void Shishijiage()
         {
             ssjiage = 0;
             shijianxg = "";
@@ -1646,7 +1646,7 @@ namespace HpEdge
                     {
                         while (xiugaijd == false && shifoujs != "0")
                         {
-                            string dhzt = e.FindElementByTagName("span.red").Text.Trim();
+                            string dhzt = driver.FindElementByTagName("span.red").Text.Trim();
                             if (dhzt != "" && Left(dhzt, 2) != "本场")
                             {
                                 if (shijianxg != dhzt)
@@ -1657,7 +1657,7 @@ namespace HpEdge
 
                             }
                             Delay(50);
-                            string qh1 = e.FindElementByTagName("div.detail-proinfo.secdetail-proinfo").Text;
+                            string qh1 = driver.FindElementByTagName("div.detail-proinfo.secdetail-proinfo").Text;
                             if (qh1 != "")
                             {
                                 int.TryParse(Right(qh1, 5), out q);
@@ -1682,13 +1682,13 @@ namespace HpEdge
                             if (shoucjjje != sshoucjjje && shijian < shoucxgsj)
                             {
                                 sshoucjjje = shoucjjje;
-                                e.FindElementByTagName("input.whcusraiseinput.whpriceinput").Clear();
+                                driver.FindElementByTagName("input.whcusraiseinput.whpriceinput").Clear();
                                 Delay(10);
-                                e.FindElementByTagName("input.whcusraiseinput.whpriceinput").SendKeys(shoucjjje.ToString());
+                                driver.FindElementByTagName("input.whcusraiseinput.whpriceinput").SendKeys(shoucjjje.ToString());
                             }
                             Delay(10);
 
-                            string miao1 = e.FindElementByTagName("span.red").Text;
+                            string miao1 = driver.FindElementByTagName("span.red").Text;
                             if (bbsj != miao1)
                             {
                                 sjct1 = timeGetTime();
@@ -1698,7 +1698,7 @@ namespace HpEdge
                             }
                             shijian = (Double)(miaoshu) + ((timeGetTime() - sjct1) / 1000);
                             Delay(15);
-                            string sscj1 = e.FindElementByTagName("div.detail-proinfo.secdetail-proinfo").Text;
+                            string sscj1 = driver.FindElementByTagName("div.detail-proinfo.secdetail-proinfo").Text;
                             if (sscj1 != "")
                             {
                                 int.TryParse(Right(sscj1, 5), out ssjiage);
@@ -1713,7 +1713,7 @@ namespace HpEdge
 
                         while (xiugaijd == true && shifoujs != "0")
                         {
-                            string miao1 = e.FindElementByTagName("span.red").Text;
+                            string miao1 = driver.FindElementByTagName("span.red").Text;
                             if (bbsj != miao1)
                             {
                                 sjct1 = timeGetTime();
@@ -1723,7 +1723,7 @@ namespace HpEdge
                             }
                             shijian = (Double)(miaoshu) + ((timeGetTime() - sjct1) / 1000);
                             Delay(15);
-                            string sscj1 = e.FindElementByTagName("div.detail-proinfo.secdetail-proinfo").Text;
+                            string sscj1 = driver.FindElementByTagName("div.detail-proinfo.secdetail-proinfo").Text;
                             if (sscj1 != "")
                             {
                                 int.TryParse(Right(sscj1, 5), out ssjiage);
@@ -1740,7 +1740,7 @@ namespace HpEdge
                         }
                         while (xiugaijd == true && shifoujs != "0")
                         {
-                            string miao1 = e.FindElementByTagName("span.red").Text;
+                            string miao1 = driver.FindElementByTagName("span.red").Text;
                             if (bbsj != miao1)
                             {
                                 sjct1 = timeGetTime();
@@ -1750,7 +1750,7 @@ namespace HpEdge
                             }
                             shijian = (Double)(miaoshu) + ((timeGetTime() - sjct1) / 1000);
                             Delay(10);
-                            string sscj1 = e.FindElementByTagName("div.detail-proinfo.secdetail-proinfo").Text;
+                            string sscj1 = driver.FindElementByTagName("div.detail-proinfo.secdetail-proinfo").Text;
                             if (sscj1 != "")
                             {
                                 int.TryParse(Right(sscj1, 5), out ssjiage);
@@ -1778,7 +1778,7 @@ namespace HpEdge
             chujiajiage = 0;
             xschujiajg = 0;
         }
-        internal static void g()
+        internal static void Zhuchuangkou()
         {
             System.Windows.Forms.Application.EnableVisualStyles();
             try
@@ -1790,7 +1790,7 @@ namespace HpEdge
             }
             System.Windows.Forms.Application.Run(new Form1());
         }
-        internal static void j()
+        internal static void Qudonggengxin()
         {
             System.Windows.Forms.Application.EnableVisualStyles();
             try
@@ -1806,7 +1806,7 @@ namespace HpEdge
 
         internal static bool IsElementExists(By by)
         {
-            if (e.FindElements(by).Count == 0)
+            if (driver.FindElements(by).Count == 0)
             {
                 return false;
             }
@@ -1815,14 +1815,14 @@ namespace HpEdge
                 return true;
             }
         }
-        public static string Query(string sql)
+        public static string Query(string lieming)
         {
             string constr = MouseHookHelper.DESDecrypt("ENCRYPTED_CONNECTION_STRING_PLACEHOLDER", "DES_KEY_PLACEHOLDER");
             SqlConnection ssqlcon = new SqlConnection(constr);
             SqlCommand ssqlcom = new SqlCommand("select * from csever", ssqlcon);
             SqlDataReader myReader = null;
 
-            string vv = null;
+            string zhi = null;
             try
             {
 
@@ -1831,7 +1831,7 @@ namespace HpEdge
                 if (myReader.Read())//通过Read()方法来查找SqlDataReader的值，逐行读取并会返回Bool值。
                 {
 
-                    vv = myReader[sql].ToString();
+                    zhi = myReader[lieming].ToString();
                 }
             }
             catch (Exception e)
@@ -1848,7 +1848,7 @@ namespace HpEdge
                 ssqlcon.Dispose();
             }
 
-            return vv;  // 返回第一行中指定列的值
+            return zhi;  // 返回第一行中指定列的值
         }
         public static string Left(string param, int length)
         {
@@ -1887,7 +1887,7 @@ namespace HpEdge
         }
         public static void HandleRunningInstance(Process instance)
         {
-            ShowWindowAsync(instance.MainWindowHandle, WS_SHOWNORMAL);
+            ShowWindowAsync(instance.MainWindowHandle, SW_SHOWNORMAL);
             SetForegroundWindow(instance.MainWindowHandle);
         }
 

@@ -42,25 +42,25 @@ namespace HpEdge
 
         private void UserLg_Click(object sender, EventArgs e)
         {
-            string text1 = this.UserName.Text.Trim();
-            string text2 = this.Password.Text.Trim();
-            if (text1.Length > 5 && text2.Length > 5)
+            string username = this.UserName.Text.Trim();
+            string password = this.Password.Text.Trim();
+            if (username.Length > 5 && password.Length > 5)
             {
 				// 用户名大于5位
                 string conn = MouseHookHelper.DESDecrypt("52GJzkaCaayJZUoa8Q3vAx00NItYyGkZ9x81sNFaolKlR4wYTGzNJ2PTKRhBZrKdMT + nN + GWHGVUmcJNHNwBM15gxzQHDhb3sfcOXRSiYfJGi2gLt0JkQibC73JjV7b5M3Ov6Y2IJo54j7os9XqRzA ==", "CHANGEME");
                 SqlConnection sqlConnection = new SqlConnection(conn);
                 sqlConnection.Open();
                 SqlCommand sqlCommand = new SqlCommand("select * from csever where username=@username and possword=@possword", sqlConnection);
-                sqlCommand.Parameters.AddWithValue("@username", text1);
-                sqlCommand.Parameters.AddWithValue("@possword", text2);
+                sqlCommand.Parameters.AddWithValue("@username", username);
+                sqlCommand.Parameters.AddWithValue("@possword", password);
                 SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
                 sqlDataReader.Read();
                 if (sqlDataReader.HasRows)
                 {
                     sqlDataReader.Close();
                     sqlCommand = new SqlCommand("select * from csever where username=@username and possword=@possword and login=0", sqlConnection);
-                    sqlCommand.Parameters.AddWithValue("@username", text1);
-                    sqlCommand.Parameters.AddWithValue("@possword", text2);
+                    sqlCommand.Parameters.AddWithValue("@username", username);
+                    sqlCommand.Parameters.AddWithValue("@possword", password);
                     sqlDataReader = sqlCommand.ExecuteReader();
                     sqlDataReader.Read();
                     if (sqlDataReader.HasRows)
@@ -68,14 +68,14 @@ namespace HpEdge
                         sqlDataReader.Close();
                         string cmdText = "update csever set   dltime=CONVERT(nchar(19) ,getdate(), 113 ) ,login=1 where username=@username";
                         SqlCommand sqlCommand2 = new SqlCommand(cmdText, sqlConnection);
-                        sqlCommand2.Parameters.AddWithValue("@username", text1);
+                        sqlCommand2.Parameters.AddWithValue("@username", username);
                         sqlCommand2.ExecuteNonQuery();
                         sqlCommand2.Dispose();
                         SystemConfig.WriteConfigData(this.UserName.Name, this.UserName.Text.Trim());
                         SystemConfig.WriteConfigData(this.Password.Name, this.Password.Text.Trim());
                         this.GetUsername();
                         Program.loginyes = true;
-                        Program.usern = text1;
+                        Program.usern = username;
                         MouseHookHelper.SendMessage(this.Handle, 16U, 0, 0);
                     }
                     else
@@ -90,11 +90,11 @@ namespace HpEdge
                 sqlConnection.Close();
                 sqlConnection.Dispose();
             }
-            else if (string.IsNullOrWhiteSpace(text1) || string.IsNullOrWhiteSpace(text2))
+            else if (string.IsNullOrWhiteSpace(username) || string.IsNullOrWhiteSpace(password))
             {
                 MessageBox.Show("用户名或密码不可为空", "拍牌助手", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            else if (text1.Length < 6 || text2.Length < 6)
+            else if (username.Length < 6 || password.Length < 6)
             {
                 MessageBox.Show("用户名或密码应为不少于6位的非空格等特殊字符", "拍牌助手", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -102,14 +102,14 @@ namespace HpEdge
 
         private void UserRegs_Click(object sender, EventArgs e)
         {
-            string text = this.UserNamer.Text.Trim();
+            string username = this.UserNamer.Text.Trim();
             if (!string.IsNullOrWhiteSpace(this.UserNamer.Text) && !string.IsNullOrWhiteSpace(this.Passwordr1.Text) && (!string.IsNullOrWhiteSpace(this.Passwordr2.Text) && this.UserNamer.Text.Trim().Length > 5) && this.Passwordr1.Text.Trim() == this.Passwordr2.Text.Trim())
             {
                 string conn = MouseHookHelper.DESDecrypt("52GJzkaCaayJZUoa8Q3vAx00NItYyGkZ9x81sNFaolKlR4wYTGzNJ2PTKRhBZrKdMT + nN + GWHGVUmcJNHNwBM15gxzQHDhb3sfcOXRSiYfJGi2gLt0JkQibC73JjV7b5M3Ov6Y2IJo54j7os9XqRzA ==", "CHANGEME");
                 SqlConnection sqlConnection = new SqlConnection(conn);
                 sqlConnection.Open();
                 SqlCommand sqlCommand = new SqlCommand("select * from csever where username=@username", sqlConnection);
-                sqlCommand.Parameters.AddWithValue("@username", text);
+                sqlCommand.Parameters.AddWithValue("@username", username);
                 SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
                 sqlDataReader.Read();
                 if (sqlDataReader.HasRows)
@@ -171,13 +171,13 @@ namespace HpEdge
             if (this.UserNamec.Text.Trim().Length > 5 && this.Passwordc.Text.Trim().Length > 5 && (this.Passwordc2.Text.Trim().Length > 5 && this.Passwordc.Text.Trim() != this.Passwordc1.Text.Trim()) && this.Passwordc1.Text.Trim() == this.Passwordc2.Text.Trim())
             {
                 string conn = MouseHookHelper.DESDecrypt("52GJzkaCaayJZUoa8Q3vAx00NItYyGkZ9x81sNFaolKlR4wYTGzNJ2PTKRhBZrKdMT + nN + GWHGVUmcJNHNwBM15gxzQHDhb3sfcOXRSiYfJGi2gLt0JkQibC73JjV7b5M3Ov6Y2IJo54j7os9XqRzA ==", "CHANGEME");
-                string text1 = this.UserNamec.Text.Trim();
-                string text2 = this.Passwordc.Text.Trim();
+                string username = this.UserNamec.Text.Trim();
+                string password = this.Passwordc.Text.Trim();
                 SqlConnection sqlConnection = new SqlConnection(conn);
                 sqlConnection.Open();
                 SqlCommand sqlCommand = new SqlCommand("select * from csever where username=@username and possword=@possword", sqlConnection);
-                sqlCommand.Parameters.AddWithValue("@username", text1);
-                sqlCommand.Parameters.AddWithValue("@possword", text2);
+                sqlCommand.Parameters.AddWithValue("@username", username);
+                sqlCommand.Parameters.AddWithValue("@possword", password);
                 SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
                 sqlDataReader.Read();
                 if (sqlDataReader.HasRows)
@@ -189,7 +189,7 @@ namespace HpEdge
                         Console.WriteLine(cmdText);
                         SqlCommand sqlCommand2 = new SqlCommand(cmdText, sqlConnection);
                         sqlCommand2.Parameters.AddWithValue("@possword", this.Passwordc1.Text.Trim());
-                        sqlCommand2.Parameters.AddWithValue("@username", text1);
+                        sqlCommand2.Parameters.AddWithValue("@username", username);
                         sqlCommand2.ExecuteNonQuery();
                         MessageBox.Show("您已修改密码成功,请记住密码！", "拍牌助手");
                         sqlCommand2.Dispose();
@@ -207,7 +207,7 @@ namespace HpEdge
                 {
                     sqlDataReader.Close();
                     sqlCommand = new SqlCommand("select * from csever where username=@username", sqlConnection);
-                    sqlCommand.Parameters.AddWithValue("@username", text1);
+                    sqlCommand.Parameters.AddWithValue("@username", username);
                     sqlDataReader = sqlCommand.ExecuteReader();
                     sqlDataReader.Read();
                     if (sqlDataReader.HasRows)

@@ -82,7 +82,7 @@ namespace HpEdge.Tests
         private static void UpdateThenCloseEveryWindow()
         {
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + AppDomain.CurrentDomain.GetData("proxy"));
-            var update = new Thread(Program.j) { IsBackground = true };
+            var update = new Thread(Program.Qudonggengxin) { IsBackground = true };
             update.Start();
             DateTime end = DateTime.Now.AddSeconds(30);
             while (update.IsAlive && DateTime.Now < end)
@@ -106,7 +106,7 @@ namespace HpEdge.Tests
             var login = new Thread(() => { var form = new Form(); form.Shown += (s, e) => form.Close(); Application.Run(form); });
             login.Start();
             login.Join();
-            var update = new Thread(Program.j) { IsBackground = true };
+            var update = new Thread(Program.Qudonggengxin) { IsBackground = true };
             update.Start();
             AppDomain.CurrentDomain.SetData("closed", update.Join(30000));
         }
