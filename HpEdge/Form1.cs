@@ -123,8 +123,7 @@ namespace HpEdge
                 AppHotKey.UnRegKey(this.Handle, id);
             }
             Program.quchudl();
-            Process curProcess = Process.GetProcessById(Process.GetCurrentProcess().Id);
-            curProcess.Kill();
+            Process.GetCurrentProcess().Kill();
         }
     }
 }

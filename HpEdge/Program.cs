@@ -18,10 +18,6 @@ namespace HpEdge
 {
     internal class Program
     {
-        public Program()
-        {
-        }
-
         public static int jk = 0;
         private const int SW_HIDE = 0;
         [DllImport("User32.dll", EntryPoint = "SendMessage")]
@@ -102,9 +98,9 @@ namespace HpEdge
         /// </summary>
         public static string wenzizong = "";
         public static string usern = "";
-        public static IntPtr ck = (IntPtr)0;
-        public static IntPtr ckm = (IntPtr)0;
-        public static IntPtr ckf = (IntPtr)0;
+        public static IntPtr ck = IntPtr.Zero;
+        public static IntPtr ckm = IntPtr.Zero;
+        public static IntPtr ckf = IntPtr.Zero;
         public static int zjchujiajg = 0;
         public static int chujiajiage= 0;
         public static int jjtt = 0;
@@ -129,8 +125,7 @@ namespace HpEdge
                         if (loginno==true)
                         {
                             quchudl();
-                            Process curProcess4 = System.Diagnostics.Process.GetProcessById(System.Diagnostics.Process.GetCurrentProcess().Id);
-                            curProcess4.Kill();
+                            Process.GetCurrentProcess().Kill();
                         }
                         Delay(100);
                     }                
@@ -154,8 +149,7 @@ namespace HpEdge
                             }
                         }
                         quchudl();
-                        Process curProcess4 = System.Diagnostics.Process.GetProcessById(System.Diagnostics.Process.GetCurrentProcess().Id);
-                        curProcess4.Kill();
+                        Process.GetCurrentProcess().Kill();
 
                     }
 
@@ -181,8 +175,7 @@ namespace HpEdge
                                         if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "msedgedriver.zip"))
                                         {
 
-                                            bool ssw = MouseHookHelper.Decompression(filepath, lujing, true);
-                                            if (ssw == true)
+                                            if (MouseHookHelper.Decompression(filepath, lujing, true))
                                             {
                                                 SystemConfig.WriteConfigData("msedgedriver", banbenz);
                                                 Directory.Delete(lujing + "Driver_Notes",true);
@@ -214,9 +207,8 @@ namespace HpEdge
                                     EdgeOptions option;
                                     option = new EdgeOptions { UseWebView = true };
                                     option.BinaryLocation = edgexe;
-                                    string lujing2 = lujing;
                                     string zdyml = "msedgedriver.exe";
-                                    var driverService = EdgeDriverService.CreateDefaultService(lujing2, zdyml);
+                                    var driverService = EdgeDriverService.CreateDefaultService(lujing, zdyml);
 
 
                                     driver = new EdgeDriver(driverService, option);
@@ -234,8 +226,8 @@ namespace HpEdge
                             {
                                 MouseHookHelper.RECT rect = new MouseHookHelper.RECT();
                                 MouseHookHelper.GetWindowRect(ck, ref rect);
-                                px = (int)rect.Left;
-                                py = (int)rect.Top;
+                                px = rect.Left;
+                                py = rect.Top;
                                 break;
                             }
                             Delay(100);
@@ -1456,16 +1448,14 @@ namespace HpEdge
 
                         js = true;
                         Delay(100);
-                        Process curProcess3 = System.Diagnostics.Process.GetProcessById(System.Diagnostics.Process.GetCurrentProcess().Id);
-                        curProcess3.Kill();
+                        Process.GetCurrentProcess().Kill();
                     }
                     else
                     {
-                        DialogResult prompt = MessageBox.Show("检测到系统未安装Microsoft Edge Beta版浏览器,请手动运行安装文件“MicrosoftEdgeSetupBeta.exe”，成功安装浏览器后，再运行拍牌助手。", "拍牌助手", MessageBoxButtons.YesNo, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                        MessageBox.Show("检测到系统未安装Microsoft Edge Beta版浏览器,请手动运行安装文件“MicrosoftEdgeSetupBeta.exe”，成功安装浏览器后，再运行拍牌助手。", "拍牌助手", MessageBoxButtons.YesNo, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 
                         quchudl();
-                        Process curProcess3 = System.Diagnostics.Process.GetProcessById(System.Diagnostics.Process.GetCurrentProcess().Id);
-                        curProcess3.Kill();
+                        Process.GetCurrentProcess().Kill();
 
                     }
             }
@@ -1696,7 +1686,7 @@ namespace HpEdge
                                 Double.TryParse(Right(miao1, 2), out miaoshu);
                                 Delay(10);
                             }
-                            shijian = (Double)(miaoshu) + ((timeGetTime() - sjct1) / 1000);
+                            shijian = miaoshu + ((timeGetTime() - sjct1) / 1000);
                             Delay(15);
                             string sscj1 = driver.FindElementByTagName("div.detail-proinfo.secdetail-proinfo").Text;
                             if (sscj1 != "")
@@ -1721,7 +1711,7 @@ namespace HpEdge
                                 Double.TryParse(Right(miao1, 2), out miaoshu);
                                 Delay(10);
                             }
-                            shijian = (Double)(miaoshu) + ((timeGetTime() - sjct1) / 1000);
+                            shijian = miaoshu + ((timeGetTime() - sjct1) / 1000);
                             Delay(15);
                             string sscj1 = driver.FindElementByTagName("div.detail-proinfo.secdetail-proinfo").Text;
                             if (sscj1 != "")
@@ -1748,7 +1738,7 @@ namespace HpEdge
                                 Double.TryParse(Right(miao1, 2), out miaoshu);
                                 Delay(10);
                             }
-                            shijian = (Double)(miaoshu) + ((timeGetTime() - sjct1) / 1000);
+                            shijian = miaoshu + ((timeGetTime() - sjct1) / 1000);
                             Delay(10);
                             string sscj1 = driver.FindElementByTagName("div.detail-proinfo.secdetail-proinfo").Text;
                             if (sscj1 != "")

@@ -1,4 +1,3 @@
-// UserForm
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
